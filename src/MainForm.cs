@@ -685,16 +685,20 @@ namespace Clickomania
         // The high scores button has been clicked
         private void btnHighScores_Click(object sender, EventArgs e)
         {
-            frmHighScores frm = new frmHighScores(highScores);
-            frm.ShowDialog();
+            using (frmHighScores frm = new frmHighScores(highScores))
+            {
+                frm.ShowDialog();
+            }
         }
 
         //--------------------------------------------------------------------------
         // The about button has been clicked
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            frmAbout frm = new frmAbout();
-            frm.ShowDialog();
+            using (frmAbout frm = new frmAbout())
+            {
+                frm.ShowDialog();
+            }
         }
 
         #endregion
@@ -789,8 +793,9 @@ namespace Clickomania
                     serializer.Serialize(writer, this);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("The high scores could not be saved." + Environment.NewLine + ex.Message);
             }
         }
 
@@ -809,7 +814,7 @@ namespace Clickomania
             {
                 sb.AppendFormat("<tr><td style=\"text-align:right;font-weight:bold\">{0}</td><td style=\"padding-left:10px\">{1}</td><td>{2}</td></tr>",
                                 i + 1, 
-                                Scores[i].Name, 
+                                System.Net.WebUtility.HtmlEncode(Scores[i].Name), 
                                 Scores[i].Score == 0 ? " " : Scores[i].Score.ToString());
 
                 sb.AppendLine();
