@@ -324,7 +324,7 @@ namespace Clickomania
             {
                 for (j = 0; j < colCount; j++)
                 {
-                    if ((object)this.table[j, i] == (object)cell)
+                    if (this.table[j, i] == cell)
                     {
                         return new NPoint(j, i);
                     }
@@ -502,7 +502,7 @@ namespace Clickomania
             {
                 for (j = 0; j < colCount; j++)
                 {
-                    NTableCell cell = (NTableCell)table[j, i];
+                    NTableCell cell = table[j, i];
 
                     if (cell.StyleSheetName != string.Empty)
                     {
